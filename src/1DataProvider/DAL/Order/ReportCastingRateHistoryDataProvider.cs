@@ -1,0 +1,10 @@
+namespace DAL
+{
+    public sealed class ReportCastingRateHistoryDataProvider : BaseDataProvider
+    {
+        private OrderRepository orderRepository;
+
+        public ReportCastingRateHistoryDataProvider()
+        { }
+    }
+}

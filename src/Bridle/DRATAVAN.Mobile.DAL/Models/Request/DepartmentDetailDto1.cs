@@ -1,0 +1,9 @@
+using System;
+
+namespace DAL.Models.Request
+{
+    public class DepartmentDetailDto1
+    {
+        public Guid DepartmentId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.Models.Request
+{
+    public class ImageDeleteDto
+    {
+        public string DeleteImage { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DAL.Models.Request
+{
+   public class ProcessParameterDto
+    {
+        public long ProcessParameterID { get; set; }
+    }
+}

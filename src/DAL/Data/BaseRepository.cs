@@ -1,0 +1,16 @@
+namespace DAL
+{
+    internal abstract class BaseRepository
+    {
+        protected readonly DbContext dbContext;
+
+        #region Constructors
+
+        public BaseRepository(DbContext dbContext)
+        {
+            this.dbContext = dbContext;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace DAL.Models.Request
+{
+    public class PatternReturnRegisterRequestContext
+    {
+        public int EntityId { get; set; }
+        public string PlantIdString { get; set; }
+        public int PageNumber { get; set; }
+        public int PageSize { get; set; }
+        public int InitialLoad { get; set; }
+        public DateTime DateFrom { get; set; }
+        public DateTime DateTo { get; set; }
+        public Guid PatternReturnId { get; set; }
+        public Guid PatternId { get; set; }
+        public Guid PatternIssueId { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DAL.Models.Request
+{
+    public class MachineShopRegisterRequestContext
+    {
+        public int EntityID { get; set; }
+        public string PlantIdString { get; set; }
+    }
+}
