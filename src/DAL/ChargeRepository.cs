@@ -1,5 +1,3 @@
-using BAL;
-using DAL.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data;

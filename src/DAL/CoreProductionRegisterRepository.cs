@@ -1,4 +1,3 @@
-using BAL;
 using Dapper;
 using DAL.Models;
 using System;
@@ -9,7 +8,6 @@ using System.Threading.Tasks;
 using DAL.Models.Request;
 using DAL.Models.Request.CoreProduction;
 using System.Data.SqlClient;
-using CommonUtilities.Models;
 
 namespace DAL
 {

@@ -1,6 +1,5 @@
 namespace DAL
 {
-    using BAL;
     using System;
     using System.Data;
 

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data;
 using System.Threading.Tasks;
-using DAL.Models.Common;
 
 namespace DAL
 {

@@ -1,5 +1,4 @@
 using DAL.Models;
-using DAL.Models.Common;
 using DAL.Models.Request;
 using DAL.Models.Response;
 using System;

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.IO;
 using System.Threading.Tasks;
-using DAL.Interfaces;
 using Dapper;
 using DAL.Models;
 using CommonUtilities;

@@ -1,4 +1,3 @@
-using BAL;
 using CommonUtilities;
 using DAL.Models;
 using DAL.Models.Request;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
-using BAL;
 using CommonUtilities;
 using DAL.Models;
 using DAL.Models.Request;

@@ -1,5 +1,4 @@
 using DAL.Entities;
-using DAL.Core;
 
 using System;
 using System.Collections.Generic;

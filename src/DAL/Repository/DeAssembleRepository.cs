@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
-using DAL.Interfaces;
 using DAL.Models;
 using DAL.Models.Request;
 using CommonUtilities;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using BAL.Models;
-using BAL.Service;
-using BAL.Models.Reports;
 using DAL.Models;
 using System.Threading.Tasks;
 

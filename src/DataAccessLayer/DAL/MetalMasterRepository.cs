@@ -1,8 +1,5 @@
-using BAL.Interfaces;
-using BAL.ViewModel;
 using DAL.Models;
 using DAL.Models.Request;
-using Generic;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using DAL.Extensions;
 using DAL.Models;
 using System;
 using System.Collections.Generic;

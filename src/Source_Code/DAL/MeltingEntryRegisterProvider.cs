@@ -1,4 +1,3 @@
-using CommonUtilities.Infra.HelperModels;
 using DAL.Models.Request;
 using System;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using DAL.Models;
 using DAL.Models.Request;
-using DAL.Utilities;
 
 namespace DAL.Repositories
 {

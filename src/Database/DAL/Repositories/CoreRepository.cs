@@ -1,6 +1,4 @@
-using DAL.Enums;
 using DAL.Models;
-using DAL.Specifications;
 using DAL.Models.Request;
 using Dapper;
 

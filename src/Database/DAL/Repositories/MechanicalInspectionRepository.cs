@@ -1,7 +1,5 @@
 using DAL.Models;
 using DAL.Models.Request;
-using DAL.UnitOfWork;
-using DAL.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Threading.Tasks;
-using BAL.Interface.AccountsPayable;
 using DAL.Models.Request;
-using DAL.RepositoryContract;
 
 
 namespace DAL

@@ -1,7 +1,6 @@
 using DAL.Repositories;
 using System;
 using System.Data;
-using DAL.RepositoryInterfaces;
 
 namespace DAL
 {

@@ -1,7 +1,6 @@
 using System;
 using DAL.Repositories;
 using System.Data;
-using DAL.RepositoryInterfaces;
 
 namespace DAL
 {

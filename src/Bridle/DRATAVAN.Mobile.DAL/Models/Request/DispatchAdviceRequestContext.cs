@@ -1,4 +1,3 @@
-using CommonUtilities.CustomAttributes;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Data;

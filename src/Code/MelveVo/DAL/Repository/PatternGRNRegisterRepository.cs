@@ -3,11 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
-using CommonUtilities.Helper;
 using System.Data.SqlClient;
 using System.Data.Common;
 using DAL.Models;
-using DAL.Repository.Interface;
 
 namespace DAL
 {

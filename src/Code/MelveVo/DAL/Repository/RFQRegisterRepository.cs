@@ -1,11 +1,9 @@
-using CommonUtilities.Helper;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using System.Data.Common;
 using DAL.Models;
-using DAL.Repository.Interface;
 using DAL.Models.Request;
 using System.Data.SqlClient;
 

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading.Tasks;
 using DAL.Models;
-using DAL.Models.DomainModels;
 using DAL.Models.Request;
-using DAL.Models.Request.CommonRequest;
-using DAL.RepositoryClasses.Common;
 
 namespace DAL
 {

@@ -1,4 +1,3 @@
-using BAL;
 using DAL.Models;
 using DAL.Models.Request;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using DAL.Concrete;
 using DAL.Models.Request;
 using System.Threading.Tasks;
 

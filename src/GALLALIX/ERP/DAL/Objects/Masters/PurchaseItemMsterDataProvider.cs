@@ -1,5 +1,4 @@
 using System.Data;
-using DAL.Concrete;
 using DAL.Models.Request;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using DAL.Concrete;
 using DAL.Models.Request;
 using System;
 using System.Data;

@@ -1,4 +1,3 @@
-using DAL.Concrete;
 using System;
 using System.Collections.Generic;
 using System.Data;

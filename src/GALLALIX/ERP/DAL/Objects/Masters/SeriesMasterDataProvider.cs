@@ -1,6 +1,5 @@
 using System.Data;
 using System.Threading.Tasks;
-using DAL.Concrete;
 using DAL.Models.Request;
 
 namespace DAL
