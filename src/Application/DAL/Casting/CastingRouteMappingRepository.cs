@@ -1,5 +1,6 @@
 using DAL.Models;
 using DAL.Models.Request;
+using CommonUtilities;
 using System;
 using System.Collections.Generic;
 using System.Data;
