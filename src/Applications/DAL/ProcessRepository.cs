@@ -5,10 +5,10 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.IO;
 using System.Threading.Tasks;
-using DAL.Interfaces;
 using Dapper;
 using DAL.Models;
 using CommonUtilities;
+using StoredProcedures = DAL.Models.StoredProcedure;
 
 namespace DAL
 {

@@ -277,6 +277,10 @@ namespace DAL.Models
         public const string MachineShopInward_SELECT = "MachineShopInward_SELECT";
         public const string SPMaterialInspection = "SPMaterialInspection";
         public const string Inspection_Intimation_Register = "Inspection_Intimation_Register";
+        // named nowhere else in src/: the name is the constant's, as for every procedure here
+        public const string MachiningTragetVSActualReport = "MachiningTragetVSActualReport";
+        public const string ProductionTargetVSActualReport = "ProductionTargetVSActualReport";
+        public const string MachiningConsumableReport = "MachiningConsumableReport";
 
         #endregion
 

@@ -1,11 +1,9 @@
 using CommonUtilities;
 using DAL.Models;
-using BAL;
 using System.Data;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System;
-using DAL.Repositories.Contracts;
 
 namespace DAL
 {

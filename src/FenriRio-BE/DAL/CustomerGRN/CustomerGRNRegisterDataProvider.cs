@@ -1,5 +1,4 @@
 using System.Data;
-using BAL.Interface;
 using DAL.Models.Request;
 using System.Threading.Tasks;
 namespace DAL

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Threading.Tasks;
-using BAL.Interface;
 using DAL.Models.Request;
 
 namespace DAL
