@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Dapper;
 using DAL.Models;
 using CommonUtilities;
+using StoredProcedures = DAL.Models.StoredProcedure;
 
 namespace DAL
 {

@@ -1,6 +1,5 @@
 using CommonUtilities;
 using DAL.Models;
-using BAL;
 using System.Data;
 using System.Collections.Generic;
 using System.Data.SqlClient;
