@@ -1,5 +1,4 @@
 using DAL.Entities;
-using BAL.Constants;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +9,6 @@ using System.Threading.Tasks;
 using CommonUtilities;
 using Dapper;
 using Microsoft.SqlServer.Server;
-using BAL.Models;
 using DAL.Models;
 
 namespace DAL

@@ -1,6 +1,5 @@
 using DAL.Entities;
 using DAL.Models;
-using DAL.Core;
 
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using DAL.Repositories;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DAL.RepositoryInterfaces;
 using System.Linq.Expressions;
 using DAL.Entities;
 

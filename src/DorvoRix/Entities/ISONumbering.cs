@@ -1,0 +1,11 @@
+using Dapper.Contrib.Extensions;
+
+namespace DAL.Entities
+{
+    [Table("ISONumbering")]
+    public class ISONumbering : BaseEntity
+    {
+        [Key]
+        public string PageCode { get; set; }
+    }
+}
