@@ -1,6 +1,5 @@
 namespace DAL
 {
-    using BAL;
     using DAL.Entities;
     using DAL.Models;
     using System;

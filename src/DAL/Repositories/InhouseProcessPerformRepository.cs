@@ -1,6 +1,4 @@
 using System;
-using BAL.Exceptions;
-using DAL.Core;
 using DAL.Entities;
 using DAL.Models;
 using DAL.Models.Request;

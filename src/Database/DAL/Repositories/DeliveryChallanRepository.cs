@@ -2,8 +2,6 @@ using DAL.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DAL.Utilities;
-using DAL.Enums;
 using DAL.Models.Request;
 
 namespace DAL.Repositories

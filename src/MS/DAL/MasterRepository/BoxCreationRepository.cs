@@ -13,7 +13,7 @@ namespace DAL
         #region FetchBoxcreation
         public async Task<DataTable> GetBoxcreationAsync(BoxCreationContext context)
         {
-            return await dbContext.GetTabularResultAsync<DataTable>(CommandType.StoredProcedure, "Box_Creation_GetBoxCreation", context.GetParameters(), true);
+            return await dbContext.GetTabularResultAsync<DataTable>(CommandType.StoredProcedure, "Box_Creation_GetBoxCreation", context.GetParameters());
         }
         #endregion FetchBoxcreation
 
@@ -76,7 +76,7 @@ namespace DAL
         #region FetchStoresStockDetailsOptional
         public async Task<DataTable> GetStoresStockDetailsOptionalAsync(BoxCreationContext context)
         {
-            return await dbContext.GetTabularResultAsync<DataTable>(CommandType.StoredProcedure, "Fetch_StoresStockDetailsOptional", context.GetParameters(), true);
+            return await dbContext.GetTabularResultAsync<DataTable>(CommandType.StoredProcedure, "Fetch_StoresStockDetailsOptional", context.GetParameters());
         }
         #endregion FetchStoresStockDetailsOptional
 

@@ -1,0 +1,7 @@
+namespace DAL.Models
+{
+    public enum SQLViewCategory
+    {
+        Contacts
+    }
+}

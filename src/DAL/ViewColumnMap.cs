@@ -1,0 +1,11 @@
+using Dapper.Contrib.Extensions;
+
+namespace DAL.Entities
+{
+    [Table("ViewColumnMaps")]
+    public class ViewColumnMap : BaseEntity
+    {
+        [Key]
+        public int Id { get; set; }
+    }
+}

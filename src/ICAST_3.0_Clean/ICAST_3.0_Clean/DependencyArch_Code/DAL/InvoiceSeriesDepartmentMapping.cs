@@ -1,0 +1,9 @@
+using System;
+
+namespace DAL.Entities
+{
+    public class InvoiceSeriesDepartmentMapping
+    {
+        public Guid DepartmentId { get; set; }
+    }
+}
