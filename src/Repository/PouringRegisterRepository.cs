@@ -100,7 +100,7 @@ namespace DAL
             returnParameter.Direction = ParameterDirection.ReturnValue;
             parameters.Add(returnParameter);
             return await dbContext.GetResultFromReturnParameterAsync(
-                                        tableName: "Pouring_Register",
+                                        commandText: "Pouring_Register",
                                         parameters: parameters,
                                         commandType: CommandType.StoredProcedure);
         }
@@ -118,7 +118,7 @@ namespace DAL
             returnParameter.Direction = ParameterDirection.ReturnValue;
             parameters.Add(returnParameter);
             return await dbContext.GetResultFromReturnParameterAsync(
-                                        tableName: "Manage_PouringEntry",
+                                        commandText: "Manage_PouringEntry",
                                         parameters: parameters,
                                         commandType: CommandType.StoredProcedure);
         }
@@ -145,7 +145,7 @@ namespace DAL
             };
             parameters.Add(returnParameter);
             return await dbContext.GetResultFromReturnParameterAsync(
-                                        tableName: "Production",
+                                        commandText: "Production",
                                         parameters: parameters,
                                         commandType: CommandType.StoredProcedure);
         }
@@ -173,7 +173,7 @@ namespace DAL
             parameters.Add(returnParameter);
 
             return await dbContext.GetResultFromReturnParameterAsync(
-                                        tableName: "Production",
+                                        commandText: "Production",
                                         parameters: parameters,
                                         commandType: CommandType.StoredProcedure);
         }
@@ -210,7 +210,7 @@ namespace DAL
             parameters.Add(returnParameter);
 
             return await dbContext.GetResultFromReturnParameterAsync(
-                                        tableName: "Manage_PouringEntry",
+                                        commandText: "Manage_PouringEntry",
                                         parameters: parameters,
                                         commandType: CommandType.StoredProcedure);
         }
