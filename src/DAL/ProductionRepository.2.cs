@@ -1,22 +1,10 @@
-using BAL.Models.ProductionModels;
-using BAL.Models.ToolRoomModels;
-using BAL.Models.UL;
 using System.Data;
 using DAL.Models;
-using BAL.Models.InventoryModule;
-using BAL.Models.CommonModels;
-using BAL.Models.ToolMaintenanceModels;
-using BAL.Models.SalesModels;
-using BAL.Models.ReportModels;
-using BAL.Models.MachineShopModels;
-using BAL;
-using dbconfig;
 using CommonUtilities;
 using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using BAL.Models.BFDocketModels;
 using System.IO;
 
 

@@ -1,4 +1,3 @@
-using BAL;
 using CommonUtilities;
 using DAL.Models;
 using System;
@@ -6,7 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
-using DatabaseContext = DAL.DapperDatabaseContext;
+using DatabaseContext = DAL.DbContext;
 using DAL.Models.Request;
 
 namespace DAL

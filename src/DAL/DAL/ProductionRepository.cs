@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Dapper;
 using CommonUtilities;
 using Unity;
-using BAL;
 using DAL.Models;
 using System.Dynamic;
 

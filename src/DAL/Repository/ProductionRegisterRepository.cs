@@ -183,7 +183,7 @@ namespace DAL
             returnParameter.Direction = ParameterDirection.ReturnValue;
             parameters.Add(returnParameter);
             return await dbContext.GetResultFromReturnParameterAsync(
-                                        tableName: "Production_Die_Register",
+                                        commandText: "Production_Die_Register",
                                         parameters: parameters,
                                         commandType: CommandType.StoredProcedure);
 
@@ -250,7 +250,7 @@ namespace DAL
             returnParameter.Direction = ParameterDirection.ReturnValue;
             parameters.Add(returnParameter);
             return await dbContext.GetResultFromReturnParameterAsync(
-                                        tableName: "ManageDieProduction",
+                                        commandText: "ManageDieProduction",
                                         parameters: parameters,
                                         commandType: CommandType.StoredProcedure);
 
