@@ -1,5 +1,4 @@
 using CommonUtilities;
-using Dal.Models.Request;
 using DAL.Models;
 using System;
 using System.Collections.Generic;

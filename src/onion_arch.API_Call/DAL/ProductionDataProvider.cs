@@ -5,8 +5,6 @@ namespace DAL
     using System.Data;
     using System.Linq;
     using System.Threading.Tasks;
-    using DAL.DAL_Helper;
-    using DAL.DAL_Infrastructure.SQLDAL;
     using DAL.Models;
     public sealed class ProductionDataProvider : BaseDataProvider
     {

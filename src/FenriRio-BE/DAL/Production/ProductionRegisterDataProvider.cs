@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using System.Runtime.Remoting.Messaging;
 using System.Threading.Tasks;
-using BAL.Interface;
-using DAL.Models.Production;
 using DAL.Models.Request;
 
 namespace DAL
