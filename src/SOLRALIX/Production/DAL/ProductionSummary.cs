@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace BAL
@@ -16,7 +15,7 @@ namespace BAL
             DataRow total = summary.NewRow();
             foreach (DataColumn column in summary.Columns)
             {
-                if (column.DataType != typeof(string) && column.DataType != typeof(DateTime) && column.DataType != typeof(Guid) && column.DataType != typeof(bool))
+                if (column.DataType == typeof(int) || column.DataType == typeof(long) || column.DataType == typeof(decimal) || column.DataType == typeof(double))
                 {
                     total[column] = summary.Compute("SUM([" + column.ColumnName + "])", string.Empty);
                 }
