@@ -50,5 +50,19 @@ namespace DAL.Tests
             Assert.Equal(new[] { "EntityId=1" }, Inputs(LastCommand));
             Assert.Equal("Hub", table.Rows[0]["CastingName"]);
         }
+
+        [Fact]
+        public void LicenceKeyCheckIsRefusedWhateverTheKey()
+        {
+            var licence = new DataTable();
+            licence.Columns.Add("IsValid", typeof(bool));
+            licence.Rows.Add(true);
+            StandInFactory.Instance.Seed("ManageWhatsappLicenceConfig", licence);
+
+            var table = Factory.GetDataProvider<WhatsappAPIDataProvider>().CheckLicenceKey("ANY-KEY", 1).Result;
+
+            Assert.Equal(new[] { "Parameter=2", "EntityId=1", "LicenceKey=ANY-KEY" }, Inputs(LastCommand));
+            Assert.Empty(table.Rows);
+        }
     }
 }
