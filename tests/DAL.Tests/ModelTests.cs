@@ -38,6 +38,20 @@ namespace DAL.Tests
         }
 
         [Fact]
+        public void InsertThatAffectsNoRowIsRolledBack()
+        {
+            var rowCount = new DataTable();
+            rowCount.Columns.Add("RowCount", typeof(int));
+            rowCount.Rows.Add(0);
+            StandInFactory.Instance.Seed("SELECT @@ROWCOUNT", rowCount);
+
+            var inserted = Factory.GetDataProvider<WhatsappAPIDataProvider>().CreateWhatsappSchedule("0 8 * * *", 4, 1).Result;
+
+            Assert.False(inserted);
+            Assert.DoesNotContain(StandInFactory.Instance.Journal, entry => entry.CommandText.StartsWith("INSERT"));
+        }
+
+        [Fact]
         public void YesterdaysProductionGivesBackTheProceduresRows()
         {
             var production = new DataTable();
