@@ -1033,6 +1033,7 @@ namespace DAL
             paras.Add(new Parameter("@P_UserId", userId));
             paras.Add(new Parameter("@P_UserType", userType));
             paras.Add(new Parameter("@pageCon_ApproveLevel", pageCon_ApproveLevel));
+            paras.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageSalesInvoice", paras, CommandType.StoredProcedure);
         }
 
@@ -1055,6 +1056,7 @@ namespace DAL
             paras.Add(new Parameter("@P_UserId", userId));
             paras.Add(new Parameter("@P_Reason", reason));
             paras.Add(new Parameter("@pageCon_ApproveLevel", pageCon_ApproveLevel));
+            paras.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageSalesInvoice", paras, CommandType.StoredProcedure);
         }
 
@@ -1075,6 +1077,7 @@ namespace DAL
             paras.Add(new Parameter("@Parameter", 1));
             paras.Add(new Parameter("@Dispatch_ID", dispatchId));
             paras.Add(new Parameter("@EntityID", entityId));
+            paras.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameterString("InvoiceReport", paras, CommandType.StoredProcedure);
         }
 
@@ -1094,6 +1097,7 @@ namespace DAL
                 paras.Add(new Parameter("@HeatNoEnabled", isHeatwise));
             }
             paras.Add(new Parameter("@BatchNoEnabled", isInwardBatchWise));
+            paras.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameterString("InvoiceReport", paras, CommandType.StoredProcedure);
         }
 

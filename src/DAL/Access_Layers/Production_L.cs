@@ -93,6 +93,7 @@ namespace DAL
             paremeters.Add(new Parameter("@P_Parameter", 3));
             paremeters.Add(new Parameter("@PlanMasterID", planMasterId));
             paremeters.Add(new Parameter("@EntityID", entityId));
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameterString("App_ManageProduction", paremeters, CommandType.StoredProcedure);
         }
 
@@ -113,6 +114,7 @@ namespace DAL
 
             paremeters.Add(new Parameter("@BatchNo", batchNo));
             paremeters.Add(new Parameter("@HMA", hma));
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameterString("App_HeatGenerate", paremeters, CommandType.StoredProcedure);
         }
         public async Task<T> GetProductionHeatNoAsync<T>(string batchNo, int hma) where T : class
@@ -198,6 +200,7 @@ namespace DAL
             if (!xmlChargeEntry.IsNullOrEmpty())
                 paremeters.Add(new Parameter("@ChargeTable", xmlChargeEntry));
             paremeters.Add(new Parameter("@TotalChargingEntry", getMeltingEntry.TotalChargingEntry));
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageProduction", paremeters, CommandType.StoredProcedure);
         }
 

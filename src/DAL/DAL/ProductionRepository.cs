@@ -477,6 +477,7 @@ namespace DAL
                 paremeters.Add(new Parameter("@XMLToolMapping", xmlToolMapping));
             if (!xmlMaintenance.IsNullOrEmpty())
                 paremeters.Add(new Parameter("@XMLMaintenance", xmlMaintenance));
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageProduction", paremeters, CommandType.StoredProcedure);
         }
         #endregion

@@ -182,6 +182,7 @@ namespace DAL
                 new Parameter ("@P_MRID", mrid),
                 new Parameter ("@P_AuthenticatedBy", userId)
             };
+            paremeters.Add (new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter ("App_ManageMaterialRequisition", paremeters, System.Data.CommandType.StoredProcedure);
         }
 
@@ -204,6 +205,7 @@ namespace DAL
                 new Parameter ("@P_AuthenticatedBy", userId),
                 new Parameter ("@P_Reason", reason)
             };
+            paremeters.Add (new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter ("App_ManageMaterialRequisition", paremeters, CommandType.StoredProcedure);
         }
 

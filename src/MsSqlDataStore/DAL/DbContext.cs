@@ -647,7 +647,7 @@ namespace DAL
 
             var dynamicParameters = GetDynamicParameters(parameters);
             GetConnection().Execute(commandText, dynamicParameters, commandType: commandType);
-            return dynamicParameters.Get<string>(returnParameterName);
+            return Convert.ToString(dynamicParameters.Get<object>(returnParameterName));
         }
 
         /// <summary>

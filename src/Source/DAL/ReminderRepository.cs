@@ -39,6 +39,7 @@ namespace DAL
             paremeters.Add(new Parameter("@P_ModifiedOn", DateTime.Now));
             paremeters.Add(new Parameter("@P_SenderConfirmReq", reminder.SenderConfirmReq));
             paremeters.Add(new Parameter("@P_IsSenderApproved", reminder.IsSenderApproved));
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageReminder", paremeters, CommandType.StoredProcedure);
         }
 
@@ -265,6 +266,7 @@ namespace DAL
 
             paremeters.Add(new Parameter("@P_Parameter", 5));
             paremeters.Add(new Parameter("@P_ReminderId", reminderId));
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageReminder", paremeters, CommandType.StoredProcedure);
         }
 
@@ -295,6 +297,7 @@ namespace DAL
             paremeters.Add(new Parameter("@UserId", reminderFromUserId));
             paremeters.Add(new Parameter("@NotificationId", reminderId));
 
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("MarkNotificationAsRead", paremeters, CommandType.StoredProcedure);
         }
 
@@ -365,6 +368,7 @@ namespace DAL
             paremeters.Add(new Parameter("@P_Parameter", 6));
             paremeters.Add(new Parameter("@ID", notificationId));
 
+            paremeters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageReminder", paremeters, CommandType.StoredProcedure);
         }
 

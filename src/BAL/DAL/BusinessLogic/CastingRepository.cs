@@ -1463,6 +1463,7 @@ namespace DAL
                 parameters.Add(new Parameter("@P_MachineId", insertInHouseProcess.MachineId));
             parameters.Add(new Parameter("@P_ConvertpartID", insertInHouseProcess.Convert_PartID));
             parameters.Add(new Parameter("@BatchXMl", xmlBatch));
+            parameters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManageCastingDetail", parameters, CommandType.StoredProcedure);
         }
 

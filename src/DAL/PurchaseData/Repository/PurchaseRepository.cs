@@ -1001,6 +1001,7 @@ namespace DAL
             {
                 parameters.Add(new Parameter("@P_UserId", UserId));
             }
+            parameters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManagePurchaseOrder", parameters, CommandType.StoredProcedure);
         }
         public async Task<int> ApprovePurchaseOrderAsync(Guid purchaseOrderId, string userType, int pageCon_ApproveLevel ,long UserId)
@@ -1026,6 +1027,7 @@ namespace DAL
             parameters.Add(new Parameter("@P_UserId", userId));
             parameters.Add(new Parameter("@P_Reason", reason));
             parameters.Add(new Parameter("@pageCon_ApproveLevel", pageCon_ApproveLevel));
+            parameters.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManagePurchaseOrder", parameters, CommandType.StoredProcedure);
         }
 

@@ -15,6 +15,7 @@ namespace DAL.Repositories
         public int InsertTransferToMachineShopDept(TransferToMachineShopDepartmentRequestContext TransferToMachineShopDepartmentContext)
         {
             List<Parameter> Parameter = new List<Parameter>();
+            Parameter.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("TransferToMachineShopDept", Parameter, CommandType.StoredProcedure);
         }
 
@@ -35,6 +36,7 @@ namespace DAL.Repositories
         public int UpdateTransferToMachineShopDept(TransferToMachineShopDepartmentRequestContext TransferToMachineShopDepartmentContext)
         {
             List<Parameter> Parameter = new List<Parameter>();
+            Parameter.Add(new Parameter { ParameterName = "@ReturnValue", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("TransferToMachineShopDept", Parameter, CommandType.StoredProcedure);
         }
     }

@@ -59,6 +59,7 @@ namespace DAL
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 7));
             parameters.Add(new Parameter("@Id", userLoginHistoryId));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("SP_UserLoginHistory", parameters, CommandType.StoredProcedure);
         }
         public async Task<int> GetIsUserAutoLogoutAsync(long userLoginHistoryId)
@@ -73,6 +74,7 @@ namespace DAL
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 2));
             parameters.Add(new Parameter("@Id", userLoginHistoryId));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("SP_UserLoginHistory", parameters, CommandType.StoredProcedure);
         }
         public async Task<int> UpdateUserLoginHistoryAsync(long userLoginHistoryId)
@@ -87,6 +89,7 @@ namespace DAL
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 9));
             parameters.Add(new Parameter("@Id", userLoginHistoryId));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("SP_UserLoginHistory", parameters, CommandType.StoredProcedure);
         }
         public async Task<int> UserExistOrNotAsync(long userLoginHistoryId)
@@ -105,6 +108,7 @@ namespace DAL
             parameters.Add(new Parameter("@IpAddress", macAddress));
             parameters.Add(new Parameter("@MachineName", machineName));
             parameters.Add(new Parameter("@LoginFrom", 1));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("SP_UserLoginHistory", parameters, CommandType.StoredProcedure);
         }
         public async Task<int> InsertUserLoginHistoryAsync(long userId, long entityId, string macAddress, string machineName)
@@ -122,6 +126,7 @@ namespace DAL
         {
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 3));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("SP_UserLoginHistory", parameters, CommandType.StoredProcedure);
         }
 
@@ -129,6 +134,7 @@ namespace DAL
         {
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 4));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("SP_UserLoginHistory", parameters, CommandType.StoredProcedure);
         }
         public async Task<int> GetMaxLoginFromVerSionDetailAsync()
@@ -148,6 +154,7 @@ namespace DAL
             parameters.Add(new Parameter("@P_EmailId", emailId));
             parameters.Add(new Parameter("@P_MobileNo", mobileNo));
             parameters.Add(new Parameter("@P_ProfilePic", profilePic));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("Sp_UserMaster", parameters, CommandType.StoredProcedure);
         }
         public async Task<int> UpdateUserProfileDetailAsync(int employeeId, string fName, string mName, string lName, string emailId, string mobileNo, byte[] profilePic)

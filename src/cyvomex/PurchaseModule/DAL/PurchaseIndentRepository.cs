@@ -304,6 +304,7 @@ namespace DAL
             parameters.Add(new Parameter("@P_Parameter", 03));
             parameters.Add(new Parameter("@P_IndentID", indentId));
             parameters.Add(new Parameter("@P_AuthenticatedBy", userId));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManagePurchaseIndent", parameters, CommandType.StoredProcedure);
         }
 
@@ -323,6 +324,7 @@ namespace DAL
             parameters.Add(new Parameter("@P_IndentID", indentId));
             parameters.Add(new Parameter("@P_AuthenticatedBy", userId));
             parameters.Add(new Parameter("@P_Reason", reason));
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
             return dbContext.GetResultFromReturnParameter("App_ManagePurchaseIndent", parameters, CommandType.StoredProcedure);
         }
 
