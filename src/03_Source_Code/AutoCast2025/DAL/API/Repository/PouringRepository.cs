@@ -250,7 +250,8 @@ namespace DAL
             if (ProductionQtyList.Count > 0)
                 CastingID = (string)ProductionQtyList[0];
 
-            BatchId = (long)ProductionQtyList[1];
+            if (ProductionQtyList.Count > 1)
+                BatchId = (long)ProductionQtyList[1];
 
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 1));
