@@ -140,7 +140,7 @@ namespace DAL
                 returnParameter.ParameterName = "@RETURN_VALUE";
                 returnParameter.Direction = ParameterDirection.ReturnValue;
                 parameters.Add(returnParameter);
-                return await dbContext.GetResultFromReturnParameterAsync("InvoiceBillPass", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
+                return await dbContext.GetResultFromReturnParameterAsync("SP_RFQ", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
             }
             catch (Exception)
             {
