@@ -56,6 +56,8 @@ namespace DAL
                 parameters.Add(new Parameter("@PurchaseItemTypeId", obj.PurchaseItemTypeId));
             if (obj.CustomerId != Guid.Empty)
                 parameters.Add(new Parameter("@CustomerId", obj.CustomerId));
+            if (obj.SysDepartmentID != Guid.Empty)
+                parameters.Add(new Parameter("@SysDepartmentID", obj.SysDepartmentID));
             parameters.Add(new Parameter("@EntityId", obj.EntityId));
             parameters.Add(new Parameter("@IsAll", obj.IsAll));
             parameters.Add(new Parameter("@Block", obj.Block));
