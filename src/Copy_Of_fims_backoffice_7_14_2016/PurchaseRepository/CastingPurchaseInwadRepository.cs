@@ -54,6 +54,7 @@ namespace DAL
             parameters.Add(new Models.Parameter("@PageNumber", obj.PageNumber));
             parameters.Add(new Models.Parameter("@PageSize", obj.PageSize));
             parameters.Add(new Models.Parameter("@InitialLoad", obj.InitialLoad));
+            parameters.Add(new Models.Parameter("@SeriesId", obj.SeriesId));
             if (obj.CastingId != Guid.Empty) parameters.Add(new Models.Parameter("@CastingId", obj.CastingId));
             if (obj.SupplierId != Guid.Empty) parameters.Add(new Models.Parameter("@SupplierId", obj.SupplierId));
             parameters.Add(new Models.Parameter("@EntityId", obj.EntityId));
