@@ -355,7 +355,7 @@ namespace DAL
                     using (System.IO.StringWriter sw = new System.IO.StringWriter())
                     {
                         dtAddress.WriteXml(sw);
-                        parameters.Add(new Parameter("@Address_Details", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@Address_Details", sw.ToString()));
                     }
                 }
 
@@ -366,7 +366,7 @@ namespace DAL
                     using (System.IO.StringWriter sw = new System.IO.StringWriter())
                     {
                         dtContact.WriteXml(sw);
-                        parameters.Add(new Parameter("@Contact_Details", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@Contact_Details", sw.ToString()));
                     }
                 }
 
@@ -377,7 +377,7 @@ namespace DAL
                     using (System.IO.StringWriter sw = new System.IO.StringWriter())
                     {
                         dtBank.WriteXml(sw);
-                        parameters.Add(new Parameter("@Bank_Details", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@Bank_Details", sw.ToString()));
                     }
                 }
 
@@ -395,7 +395,7 @@ namespace DAL
                     using (System.IO.StringWriter sw = new System.IO.StringWriter())
                     {
                         dtTestingCharges.WriteXml(sw);
-                        parameters.Add(new Parameter("@TestingChargeDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@TestingChargeDetail", sw.ToString()));
                     }
                 }
 
