@@ -144,7 +144,7 @@ namespace DAL
                 parameters.Add(new Parameter("@CustomerID", obj.CustomerID));
             if (obj.CastingID != Guid.Empty)
                 parameters.Add(new Parameter("@CastingID", obj.CastingID));
-            if (obj.CastingName != null && obj.CastingName != "")
+            if (obj.CastingName != null && obj.CastingName != "" && obj.CastingName != "--SELECT--")
                 parameters.Add(new Parameter("@CastingName", obj.CastingName));
             if (obj.ReturnID != 0)
                 parameters.Add(new Parameter("@ReturnID", obj.ReturnID));
