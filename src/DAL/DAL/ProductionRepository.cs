@@ -363,6 +363,8 @@ namespace DAL
             paremeters.Add(new Parameter("@P_PrintOrderNo", printOrderNo));
             paremeters.Add(new Parameter("@P_UserID", userId));
             paremeters.Add(new Parameter("@P_MenuId", menuId));
+            paremeters.Add(new Parameter("@PST", pst));
+            paremeters.Add(new Parameter("@QC", qc));
             paremeters.Add(new Parameter("@DisplayAllprocess", isDisplayAllprocess));
             paremeters.Add(new Parameter("@EntityID", entityId));
             paremeters.Add(new Parameter("@PlantId", plantId));
