@@ -60,13 +60,14 @@ namespace DAL
         {
             try
             {
-                SqlConnection con = new SqlConnection();
+                using (SqlConnection con = new SqlConnection())
+                using (SqlCommand cmd = new SqlCommand())
+                {
                 con.ConnectionString = dbContext.GetConnection().ConnectionString;
 
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataTable dt = new DataTable();
 
-                SqlCommand cmd = new SqlCommand();
                 con.Open();
 
                 cmd.Connection = con;
@@ -92,6 +93,7 @@ namespace DAL
                 cmd.Parameters.Clear();
                 con.Close();
                 return 1;
+                }
             }
             catch (Exception)
             {
