@@ -36,7 +36,7 @@ namespace DAL
             if (priority != -1)
                 parameters.Add(new Parameter("@Priority", priority));
             if(sandTypeId != 0)
-                parameters.Add(new Parameter("@Priority", sandTypeId));
+                parameters.Add(new Parameter("@SandTypeId", sandTypeId));
             if (core != -1)
                 parameters.Add(new Parameter("@Core", core));
 
