@@ -36,7 +36,7 @@ namespace DAL
 			if (!string.IsNullOrWhiteSpace(obj.Shift)) parameters.Add(new Parameter("@Shift", obj.Shift));
             if (obj.Metal_Id > 0) parameters.Add(new Parameter("@MetalID", obj.Metal_Id));
             parameters.Add(new Parameter("@EntityId", obj.EntityID));
-            if (obj.PlantIdString != string.Empty)
+            if (!string.IsNullOrWhiteSpace(obj.PlantIdString))
                 parameters.Add(new Parameter("@PlantIdString", obj.PlantIdString));
             else
                 parameters.Add(new Parameter("@PlantIdString", -1));
