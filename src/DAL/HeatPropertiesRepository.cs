@@ -28,7 +28,7 @@ namespace DAL
             parameters.Add(new Parameter("@Parameter", 17));
             parameters.Add(new Parameter("@BatchID", obj.BATCHID));
             parameters.Add(new Parameter("@PageName", obj.PAGENAME));
-            if (obj.MECHID!=0)parameters.Add(new Parameter("@BatchID", obj.MECHID));
+            if (obj.MECHID!=0)parameters.Add(new Parameter("@MechID", obj.MECHID));
             return await this.dbContext.GetTabularResultAsync<DataTable>(CommandType.StoredProcedure, "HeatProperties", parameters);
         }
 
