@@ -27,7 +27,7 @@ namespace DAL
             DataTable plantDataTable = this.GetPlantData(entityId);
             if (!plantDataTable.IsNullOrEmpty())
             {
-                if (plantId.Length > 0 && this.ExtractPlantId(plantId).Length > 0)
+                if (!string.IsNullOrEmpty(plantId) && this.ExtractPlantId(plantId).Length > 0)
                     return 2;
                 else
                     return 3;
