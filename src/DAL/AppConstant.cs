@@ -44,6 +44,7 @@ namespace DAL
         public const string MoldlineId = "@MoldlineId";
         public const string CustomerOrderId = "@CustomerOrderId";
         public const string Priority = "@Priority";
+        public const string SandTypeId = "@SandTypeId";
         public const string Core = "@Core";
         public const string AvailPattern = "@AvailPattern";
         public const string Active = "@Active";

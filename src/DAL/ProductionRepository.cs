@@ -252,7 +252,7 @@ namespace DAL
             if (!moldlineId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.MoldlineId, moldlineId));
             if (!customerOrderId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.CustomerOrderId, customerOrderId));
             if (priority != -1) Parameters.Add(new Parameter(AppConstant.Priority, priority));
-            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.Priority, sandTypeId));
+            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.SandTypeId, sandTypeId));
             if (core != -1) Parameters.Add(new Parameter(AppConstant.Core, core));
             Parameters.Add(new Parameter(AppConstant.StartDate, startDate));
             Parameters.Add(new Parameter(AppConstant.EndDate, endDate));
@@ -295,7 +295,7 @@ namespace DAL
             if (!moldlineId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.MoldlineId, moldlineId));
             if (!customerOrderId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.CustomerOrderId, customerOrderId));
             if (priority != -1) Parameters.Add(new Parameter(AppConstant.Priority, priority));
-            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.Priority, sandTypeId));
+            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.SandTypeId, sandTypeId));
             if (core != -1) Parameters.Add(new Parameter(AppConstant.Core, core));
             if (!string.IsNullOrWhiteSpace(Convert.ToString(startDate)) && startDate != DateTime.MinValue && startDate != DateTime.MaxValue)
             {
@@ -342,7 +342,7 @@ namespace DAL
             if (!moldlineId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.MoldlineId, moldlineId));
             if (!customerOrderId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.CustomerOrderId, customerOrderId));
             if (priority != -1) Parameters.Add(new Parameter(AppConstant.Priority, priority));
-            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.Priority, sandTypeId));
+            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.SandTypeId, sandTypeId));
             if (core != -1) Parameters.Add(new Parameter(AppConstant.Core, core));
             if (!string.IsNullOrWhiteSpace(Convert.ToString(StartDate))) Parameters.Add(new Parameter(AppConstant.StartDate, StartDate));
             if (!string.IsNullOrWhiteSpace(Convert.ToString(EndDate))) Parameters.Add(new Parameter(AppConstant.EndDate, EndDate));
@@ -374,7 +374,7 @@ namespace DAL
             if (!customerId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.CustomerId, customerId));
             if (!patternId.IsNullOrEmpty()) Parameters.Add(new Parameter(AppConstant.PatternId, patternId));
             if (priority != -1) Parameters.Add(new Parameter(AppConstant.Priority, priority));
-            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.Priority, sandTypeId));
+            if (sandTypeId != 0) Parameters.Add(new Parameter(AppConstant.SandTypeId, sandTypeId));
             if (core != -1) Parameters.Add(new Parameter(AppConstant.Core, core));
             Parameters.Add(new Parameter(AppConstant.AvailPattern, availPattern));
             Parameters.Add(new Parameter(AppConstant.Active, active));
