@@ -1076,7 +1076,19 @@ namespace DAL
             string query = "select PurchaseItemId, ItemCode from PurchaseItemMaster where ItemCode in (@ItemCodes) and IsDeleted=0";
             List<Parameter> parameters = new List<Parameter>();
             
-            parameters.Add(new Parameter("@ItemCodes", itemCodes));
+            string[] codes = (itemCodes ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            List<string> names = new List<string>();
+            for (int i = 0; i < codes.Length; i++)
+            {
+                names.Add("@ItemCodes" + i);
+                parameters.Add(new Parameter("@ItemCodes" + i, codes[i].Trim().Trim('\'')));
+            }
+            if (names.Count == 0)
+            {
+                names.Add("@ItemCodes");
+                parameters.Add(new Parameter("@ItemCodes", itemCodes));
+            }
+            query = query.Replace("@ItemCodes", string.Join(",", names));
 
             return dbContext.GetTabularResult<DataTable>(CommandType.Text, query, parameters);
         }
