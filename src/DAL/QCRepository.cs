@@ -134,6 +134,7 @@ namespace DAL
                 return dtnew;
             else
             {
+                parameters.Clear();
                 parameters.Add(new Parameter("@Parameter", 5));
                 parameters.Add(new Parameter("@AutoProcess", false));
                 return dbContext.GetTabularResult<DataTable>(CommandType.StoredProcedure, "InHouseProcess_stockTransfer", parameters);
@@ -154,6 +155,7 @@ namespace DAL
                 return tempdata;
             else
             {
+                paremeters.Clear();
                 paremeters.Add(new Parameter("@Parameter", 5));
                 paremeters.Add(new Parameter("@AutoProcess", false));
                 return await dbContext.GetAllAsync<T>("InHouseProcess_stockTransfer", paremeters, CommandType.StoredProcedure).ConfigureAwait(false);
