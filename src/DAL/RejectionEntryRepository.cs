@@ -221,7 +221,7 @@ namespace DAL
                 {
                     context.DTREJECTION.TableName = "RejectionMaster";
                     context.DTREJECTION.WriteXml(sw);
-                    var result = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    var result = sw.ToString();
                     parameters.Add(new Parameter("@RejectionTable", result));
                 }
             }
