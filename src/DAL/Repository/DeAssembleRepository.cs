@@ -60,7 +60,7 @@ namespace DAL
                 {
                     obj.materialDetails.TableName = "ReturnTrans";
                     obj.materialDetails.WriteXml(sw);
-                    XML = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    XML = sw.ToString();
                 }
                 paremeters.Add(new Parameter("@MaterialDetails", XML));
             }
@@ -227,7 +227,7 @@ namespace DAL
                 {
                     obj.materialDetails.TableName = "ReturnTrans";
                     obj.materialDetails.WriteXml(sw);
-                    XML = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    XML = sw.ToString();
                 }
                 paremeters.Add(new Parameter("@MaterialDetails", XML));
             }
