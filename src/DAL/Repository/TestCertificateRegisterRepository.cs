@@ -132,7 +132,7 @@ namespace DAL
                     parameters.Add(new Parameter("@CustomerId", obj.CustomerId));
                 if (obj.InvoiceNo > 0)
                     parameters.Add(new Parameter("@InvoiceId", obj.InvoiceNo));
-                if (!string.IsNullOrEmpty(obj.TCNo))
+                if (!string.IsNullOrEmpty(obj.TCNo) && obj.TCNo != "0")
                     parameters.Add(new Parameter("@TCNo", obj.TCNo));
                 if (obj.MetalId > 0)
                     parameters.Add(new Parameter("@MetalId", obj.MetalId));
