@@ -119,7 +119,8 @@ namespace DAL
                     parameters.Add(new Parameter("@PurchaseItemId", obj.PurchaseItemId));
                 if (obj.IndentCode != null && obj.IndentCode != string.Empty)
                     parameters.Add(new Parameter("@IndentCode", obj.IndentCode));
-                
+                if (obj.RequiredBy != null && obj.RequiredBy != string.Empty)
+                    parameters.Add(new Parameter("@RequiredBy", obj.RequiredBy));
                 if (obj.EmployeeId > 0)
                     parameters.Add(new Parameter("@EmployeeId", obj.EmployeeId));
                 if (obj.PurchaseItemGroupId != Guid.Empty)
