@@ -334,9 +334,10 @@ namespace DAL
 
         public async Task<DataTable> GetCustomerGroupId(string CustomerGroup, int EntityId)
         {
-            string query = "SELECT CustomerGroupId FROM CustomerGroupMaster WHERE GroupName = @GroupName";
+            string query = "SELECT CustomerGroupId FROM CustomerGroupMaster WHERE GroupName = @GroupName AND EntityId = @EntityId AND IsDeleted = 0";
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("GroupName", CustomerGroup));
+            parameters.Add(new Parameter("EntityId", EntityId));
             return await dbContext.GetTabularResultAsync<DataTable>(CommandType.Text, query, parameters);
         }
 
@@ -743,6 +744,7 @@ namespace DAL
                            INNER JOIN MetalMaster AS MM ON CM.metalid = MM.MetalId
                            WHERE SM.CastingCode = @CastingCode
                            AND MM.MetalName = @MetalName
+                           AND SM.EntityID = @EntityID
                            AND SM.IsDeleted = 0";
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("CastingCode", CastingCode));
@@ -1269,7 +1271,7 @@ namespace DAL
 
         public async Task<DataTable> GetCastingNetWeight(Guid castingId, long metalId)
         {
-            string query = @"SELECT CAST(CastingNetWeight AS DECIMAL) AS CastingNetWeight FROM CastingMetal WHERE CastingID = @CastingID AND MetalId = @MetalID AND IsDeleted = 0";
+            string query = @"SELECT CAST(CastingNetWeight AS DECIMAL(18, 3)) AS CastingNetWeight FROM CastingMetal WHERE CastingID = @CastingID AND MetalId = @MetalID AND IsDeleted = 0";
 
             List<Parameter> parameters = new List<Parameter>
             {
