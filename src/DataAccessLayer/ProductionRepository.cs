@@ -53,7 +53,7 @@ namespace DAL
                 {
                     chargeEntryTable.TableName = "ChargingTable";
                     chargeEntryTable.WriteXml(sw);
-                    elementTable = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    elementTable = sw.ToString();
                 }
                 parameters.Add(new Parameter("@ChargeTable", elementTable));
             }
@@ -68,7 +68,7 @@ namespace DAL
                 {
                     heatCodeDetails.TableName = "HeatCodeDetails";
                     heatCodeDetails.WriteXml(sw);
-                    heatCodeTable = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    heatCodeTable = sw.ToString();
                 }
                 parameters.Add(new Parameter("@HeatCodeDetails", heatCodeTable));
             }
@@ -80,7 +80,7 @@ namespace DAL
                 {
                     castingTable.TableName = "CastingInformationTable";
                     castingTable.WriteXml(sw);
-                    elementCasting = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    elementCasting = sw.ToString();
                 }
                 parameters.Add(new Parameter("@CastingTable", elementCasting));
             }
@@ -496,7 +496,7 @@ namespace DAL
                 {
                     cuttingEntryRequestContext.chargeEntry_Table.TableName = "ChargingTable";
                     cuttingEntryRequestContext.chargeEntry_Table.WriteXml(sw);
-                    elementTable = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    elementTable = sw.ToString();
                 }
                 parameters.Add(new Parameter("@ChargeTable", elementTable));
             }
@@ -507,7 +507,7 @@ namespace DAL
                 {
                     cuttingEntryRequestContext.dtTimeDetail.TableName = "XMLMaintenance";
                     cuttingEntryRequestContext.dtTimeDetail.WriteXml(sw);
-                    xmltable = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    xmltable = sw.ToString();
                 }
                 parameters.Add(new Parameter("@XMLMaintenance", xmltable));
             }
