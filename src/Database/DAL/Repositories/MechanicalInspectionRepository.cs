@@ -301,6 +301,7 @@ namespace DAL.Repositories
                    new Parameter("@DeletedCastingDetails", obj.DeletedCastingDetails),
                    new Parameter("@ImageUploadMechanical", obj.ImageUploadMechanical),
                    new Parameter("@ImageDeleteMechanical", obj.ImageDeleteMechanical),
+                   new Parameter("@MechProperty", obj.MechProperty),
                    new Parameter("@MechFirstReading", obj.MechFirstReading),
                    new Parameter("@MechSecondReading", obj.MechSecondReading),
                    new Parameter("@MechThirdReading", obj.MechThirdReading),
