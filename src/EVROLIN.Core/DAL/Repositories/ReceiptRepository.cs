@@ -196,6 +196,7 @@ namespace DAL
             parameters.Add(new Parameter("@Parameter", 15));
             parameters.Add(new Parameter("@CustomerId", CustomerId));
             parameters.Add(new Parameter("@PaymentDate", PaymentDate));
+            parameters.Add(new Parameter("@edittime", edittime));
             parameters.Add(new Parameter("@EntityId", EntityId));            
             Parameter returnParameter = new Parameter();
             returnParameter.ParameterName = "@RETURN_VALUE";
