@@ -603,7 +603,7 @@ namespace DAL
                 {
                     context.MOLDINGENTRYPATTERNMAPPINGTABLE.TableName = "MoldingEntryPatternMappingTable";
                     context.MOLDINGENTRYPATTERNMAPPINGTABLE.WriteXml(sw);
-                    parameters.Add(new Parameter("@MoldingEntryPatternMappingTable", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@MoldingEntryPatternMappingTable", sw.ToString()));
                 }
             }
             if (context.DTSANDCONSUMPTION != null && context.DTSANDCONSUMPTION.Rows.Count > 0)
