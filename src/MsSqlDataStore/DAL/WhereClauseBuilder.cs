@@ -37,6 +37,15 @@ namespace DAL
                     return "(" + Build(binary.Left, entity, parameters) + " OR " + Build(binary.Right, entity, parameters) + ")";
             }
 
+            if (binary.NodeType == ExpressionType.Equal || binary.NodeType == ExpressionType.NotEqual)
+            {
+                var nullTest = binary.NodeType == ExpressionType.Equal ? " IS NULL" : " IS NOT NULL";
+                if (IsNullValue(binary.Right, entity))
+                    return Operand(binary.Left, entity, parameters) + nullTest;
+                if (IsNullValue(binary.Left, entity))
+                    return Operand(binary.Right, entity, parameters) + nullTest;
+            }
+
             var left = Operand(binary.Left, entity, parameters);
             var right = Operand(binary.Right, entity, parameters);
             return left + " " + GetOperator(binary.NodeType) + " " + right;
@@ -54,6 +63,18 @@ namespace DAL
             var name = "@p" + parameters.ParameterNames.Count();
             parameters.Add(name, Expression.Lambda(expression).Compile().DynamicInvoke());
             return name;
+        }
+
+        private static bool IsNullValue(Expression expression, ParameterExpression entity)
+        {
+            while (expression.NodeType == ExpressionType.Convert)
+                expression = ((UnaryExpression)expression).Operand;
+
+            var member = expression as MemberExpression;
+            if (member != null && member.Expression == entity)
+                return false;
+
+            return Expression.Lambda(expression).Compile().DynamicInvoke() == null;
         }
 
         private string GetOperator(ExpressionType nodeType)
