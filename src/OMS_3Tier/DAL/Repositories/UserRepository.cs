@@ -67,7 +67,8 @@ namespace DAL
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 7));
             parameters.Add(new Parameter("@Id", userLoginHistoryId));
-            return await dbContext.UpdateAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
+            return await dbContext.GetResultFromReturnParameterAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
         }
         public int UpdateUserLoginHistory(long userLoginHistoryId)
         {
@@ -141,7 +142,8 @@ namespace DAL
         {
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 4));
-            return await dbContext.UpdateAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
+            return await dbContext.GetResultFromReturnParameterAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
         }
         public int UpdateUserProfileDetail(int employeeId, string fName, string mName, string lName, string emailId, string mobileNo, byte[] profilePic)
         {
