@@ -73,6 +73,12 @@ namespace DAL
             parameters.Add(new Parameter("@DateTo", obj.DateTo));
             if (obj.PatternId != Guid.Empty)
                 parameters.Add(new Parameter("@PatternId", obj.PatternId));
+            if (obj.EmployeeID >0)
+                parameters.Add(new Parameter("@EmployeeID", obj.EmployeeID));
+            if (obj.IssueTo != null && obj.IssueTo != "")
+                parameters.Add(new Parameter("@IssueTo", obj.IssueTo));
+            if (obj.CustomerId != Guid.Empty)
+                parameters.Add(new Parameter("@CustomerId", obj.CustomerId));
             if (obj.PatternIssueId != Guid.Empty)
                 parameters.Add(new Parameter("@PatternIssueId", obj.PatternIssueId));
             parameters.Add(new Parameter("@EntityId", obj.EntityId));
