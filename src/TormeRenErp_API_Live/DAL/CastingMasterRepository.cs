@@ -130,7 +130,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtCustomerPattern.WriteXml(sw);
-                        parameters.Add(new Parameter("@CustomerPatternMapping", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CustomerPatternMapping", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@IsAssembly", obj.IsAssembly));
@@ -141,7 +141,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtBOQ.WriteXml(sw);
-                        parameters.Add(new Parameter("@BOQDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@BOQDetail", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@TerrifCode", obj.HSNCode));
@@ -152,7 +152,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtProcess.WriteXml(sw);
-                        parameters.Add(new Parameter("@CastingProcessMapping", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CastingProcessMapping", sw.ToString()));
                     }
                 }
                 string xmlImagePath = "";
@@ -163,7 +163,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtImage.WriteXml(sw);
-                        xmlImagePath = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlImagePath = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@ImagePathDetails", xmlImagePath));
@@ -175,7 +175,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtSpec.WriteXml(sw);
-                        xmlSpecification = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlSpecification = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@CastingMetalGradeMappingTable", xmlSpecification));
@@ -187,7 +187,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtPart.WriteXml(sw);
-                        xmlPartDetail = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlPartDetail = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@CastingPartNo", xmlPartDetail));
@@ -203,7 +203,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtMetalGrade.WriteXml(sw);
-                        xmlMetalGrade = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlMetalGrade = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@MetalGradeValue", xmlMetalGrade));
@@ -215,7 +215,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtProcessCard.WriteXml(sw);
-                        xmlProcessCard = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlProcessCard = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@ProcessCardDetails", xmlProcessCard));
@@ -227,7 +227,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtRouteCard.WriteXml(sw);
-                        xmlRouteCard = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlRouteCard = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@RouteCardDetails", xmlRouteCard));
@@ -239,7 +239,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtCastingPlant.WriteXml(sw);
-                        xmlCastingPlant = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        xmlCastingPlant = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@CastingPlantDetails", xmlCastingPlant));
@@ -298,7 +298,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtCustomerPattern.WriteXml(sw);
-                        parameters.Add(new Parameter("@CustomerPatternMapping", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CustomerPatternMapping", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@BOQId", obj.BOQId));
@@ -312,7 +312,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtBOQ.WriteXml(sw);
-                        parameters.Add(new Parameter("@BOQDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@BOQDetail", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@TerrifCode", obj.HSNCode));
@@ -323,7 +323,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtProcess.WriteXml(sw);
-                        parameters.Add(new Parameter("@CastingProcessMapping", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CastingProcessMapping", sw.ToString()));
                     }
                 }
                 if (obj.ImageList != null && obj.ImageList.Count > 0)
@@ -333,7 +333,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtImage.WriteXml(sw);
-                        parameters.Add(new Parameter("@ImagePathDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@ImagePathDetails", sw.ToString()));
                     }
                 }
                 if (obj.DeleteImageList != null && obj.DeleteImageList.Count > 0)
@@ -353,7 +353,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtSpec.WriteXml(sw);
-                        parameters.Add(new Parameter("@CastingMetalGradeMappingTable", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CastingMetalGradeMappingTable", sw.ToString()));
                     }
                 }
                 if (obj.PartDetailList != null && obj.PartDetailList.Count > 0)
@@ -363,7 +363,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtPart.WriteXml(sw);
-                        parameters.Add(new Parameter("@CastingPartNo", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CastingPartNo", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@isRouteCardEntry", obj.isRouteCardEntry));
@@ -377,7 +377,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtMetalGrade.WriteXml(sw);
-                        parameters.Add(new Parameter("@MetalGradeValue", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@MetalGradeValue", sw.ToString()));
                     }
                 }
 
@@ -388,7 +388,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtProcessCard.WriteXml(sw);
-                        parameters.Add(new Parameter("@ProcessCardDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@ProcessCardDetails", sw.ToString()));
                     }
                 }
                 if (obj.RouteCardDetailList != null && obj.RouteCardDetailList.Count > 0)
@@ -398,7 +398,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtRouteCard.WriteXml(sw);
-                        parameters.Add(new Parameter("@RouteCardDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@RouteCardDetails", sw.ToString()));
                     }
                 }
 
@@ -409,7 +409,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtCastingPlant.WriteXml(sw);
-                        parameters.Add(new Parameter("@CastingPlantDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CastingPlantDetails", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@IsForging", obj.IsForging));
@@ -436,7 +436,7 @@ namespace DAL
                     {
                         obj.DtGrossWeight.TableName = "GrossWeightDetail";
                         obj.DtGrossWeight.WriteXml(sw);
-                        parameters.Add(new Parameter("@GrossWeightDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@GrossWeightDetail", sw.ToString()));
                     }
                 }
                 Parameter returnParameter = new Parameter { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue };
