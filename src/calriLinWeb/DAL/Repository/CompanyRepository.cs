@@ -271,7 +271,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtBank.WriteXml(sw);
-                        parameters.Add(new Parameter("@Bank_Details", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@Bank_Details", sw.ToString()));
                     }
                 }
                 else if (obj.dt_Bank != null)
@@ -366,11 +366,13 @@ namespace DAL
         {
             try
             {
-                SqlConnection con = new SqlConnection();
+                using (SqlConnection con = new SqlConnection())
+                {
                 con.ConnectionString = dbContext.GetConnection().ConnectionString;
-                SqlDataAdapter da = new SqlDataAdapter();
-                DataTable dt = new DataTable();
-                SqlCommand cmd = new SqlCommand();
+                using (SqlDataAdapter da = new SqlDataAdapter())
+                using (DataTable dt = new DataTable())
+                using (SqlCommand cmd = new SqlCommand())
+                {
                 con.Open();
                 cmd.Connection = con;
                 cmd.CommandText = "Company_Master";
@@ -382,6 +384,8 @@ namespace DAL
                 cmd.Parameters.Clear();
                 con.Close();
                 return 1;
+                }
+                }
             }
             catch (Exception)
             {
