@@ -261,6 +261,11 @@ namespace DAL
                 IsDelivered = false;
                 IsShortClose = false;
             }
+            else if (!indentStatus.IsNullOrEmpty() && indentStatus.ToLower() == "shortclose")
+            {
+                IsDelivered = false;
+                IsShortClose = true;
+            }
             else if (!indentStatus.IsNullOrEmpty() && indentStatus.ToLower() == "recieved")
             {
                 IsDelivered = true;
