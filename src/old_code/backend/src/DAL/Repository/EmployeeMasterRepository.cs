@@ -242,7 +242,6 @@ namespace DAL
                 parameters.Add(new Parameter("@TaxRegime", obj.TaxRegime));
                 parameters.Add(new Parameter("@RevisedValue", obj.RevisedValue));
                 parameters.Add(new Parameter("@HolidayParentId", obj.HolidayParentId.ToString()));
-                parameters.Add(new Parameter("@BankId", obj.BankId.ToString()));
                 parameters.Add(new Parameter { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
                 var Result = await dbContext.GetResultFromReturnParameterAsync("SP_EmployeeDetails", parameters, CommandType.StoredProcedure);
                 return Result;
