@@ -1180,7 +1180,7 @@ namespace DAL
         /// <returns></returns>
         public DataSet GetHeatNumbersForProcessPerform(long entityId,string plantId, Guid ProcessID, bool InspAgainstFinalRej)
         {
-            return productionRepository.GetHeatNumbersForProcessPerform(entityId, plantId, ProcessID, false);
+            return productionRepository.GetHeatNumbersForProcessPerform(entityId, plantId, ProcessID, InspAgainstFinalRej);
         }
 
         /// <summary>
