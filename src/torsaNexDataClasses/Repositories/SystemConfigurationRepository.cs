@@ -87,7 +87,8 @@ namespace DAL
             {
                 int parameter = 1;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string letterHeadPath = GetLetterHeadImagePath();
@@ -115,7 +116,8 @@ namespace DAL
             {
                 int parameter = 5;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string filePath = GetClientCompanyLogoImagePath();
@@ -143,7 +145,8 @@ namespace DAL
             {
                 int parameter = 3;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string filePath = GetTCPreparedBySignImagePath();
@@ -171,7 +174,8 @@ namespace DAL
             {
                 int parameter = 4;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string filePath = GetTCAuthorizedSignImagePath();
