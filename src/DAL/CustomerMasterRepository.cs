@@ -406,7 +406,7 @@ namespace DAL
                     using (System.IO.StringWriter sw = new System.IO.StringWriter())
                     {
                         dtTDCDetail.WriteXml(sw);
-                        parameters.Add(new Parameter("@TDCDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@TDCDetail", sw.ToString()));
                     }
                 }
 
@@ -426,7 +426,7 @@ namespace DAL
                     using (System.IO.StringWriter sw = new System.IO.StringWriter())
                     {
                         dtImage.WriteXml(sw);
-                        parameters.Add(new Parameter("@ImagePathDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@ImagePathDetails", sw.ToString()));
                     }
                 }
 
@@ -1481,7 +1481,7 @@ namespace DAL
             using (var sw = new System.IO.StringWriter())
             {
                 dtDeptInsert.WriteXml(sw);
-                xmlDepartment = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                xmlDepartment = sw.ToString();
             }
 
             parameters.Add(new Parameter("@DepartmentDetail", xmlDepartment));
@@ -1497,7 +1497,7 @@ namespace DAL
                 using (var sw = new System.IO.StringWriter())
                 {
                     dtParam.WriteXml(sw);
-                    processParamXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    processParamXml = sw.ToString();
                 }
             }
 
@@ -1608,7 +1608,7 @@ namespace DAL
             using (var sw = new System.IO.StringWriter())
             {
                 dtDeptUpdate.WriteXml(sw);
-                xmlDepartment = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                xmlDepartment = sw.ToString();
             }
 
             parameters.Add(new Parameter("@DepartmentDetail", xmlDepartment));
@@ -1625,7 +1625,7 @@ namespace DAL
                 {
                     dtParam.WriteXml(sw);
                     processParamXml =
-                        sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        sw.ToString();
                 }
             }
 

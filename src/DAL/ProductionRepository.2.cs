@@ -42,7 +42,7 @@ namespace DAL
                 {
                     castingTable.TableName = "CastingInformationTable";
                     castingTable.WriteXml(sw);
-                    xmlstring = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    xmlstring = sw.ToString();
                 }
                 parameters.Add(new Parameter("@CastingTable", xmlstring));
             }
@@ -54,7 +54,7 @@ namespace DAL
                 {
                     heatCodeDetails.TableName = "HeatCodeDetails";
                     heatCodeDetails.WriteXml(sw);
-                    xmlstring = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    xmlstring = sw.ToString();
                 }
                 parameters.Add(new Parameter("@HeatCodeDetails", xmlstring));
             }

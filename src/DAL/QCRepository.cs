@@ -374,7 +374,7 @@ namespace DAL
                 {
                     dt.TableName = "DMEntryDetails";
                     dt.WriteXml(sw);
-                    detailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    detailsXml = sw.ToString();
                 }
                 paremeters.Add(new Parameter("@DMEntryTable", detailsXml));
             }
@@ -388,7 +388,7 @@ namespace DAL
                 {
                     dt.TableName = "ImagePath";
                     dt.WriteXml(sw);
-                    imagepathDetailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    imagepathDetailsXml = sw.ToString();
                 }
                 
             }
@@ -634,7 +634,7 @@ namespace DAL
                 {
                     dt.TableName = "DMEntryDetails";
                     dt.WriteXml(sw);
-                    detailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    detailsXml = sw.ToString();
                 }
                 paremeters.Add(new Parameter("@DMEntryTable", detailsXml));
             }
@@ -648,7 +648,7 @@ namespace DAL
                 {
                     dt.TableName = "ImagePath";
                     dt.WriteXml(sw);
-                    imagepathDetailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    imagepathDetailsXml = sw.ToString();
                 }
 
             }

@@ -415,7 +415,7 @@ namespace DAL
                     {
                         context.PurchaseItemTableXML.TableName = "PurchaseItemDetails";
                         context.PurchaseItemTableXML.WriteXml(sw);
-                        parameters.Add(new Parameter("@PurchaseItemTableXML", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@PurchaseItemTableXML", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@isproforma", context.IsProforma));
@@ -456,7 +456,7 @@ namespace DAL
                     {
                         context.ImagePathDetails.TableName = "ImagePath";
                         context.ImagePathDetails.WriteXml(sw);
-                        XMLImagePathDetails = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XMLImagePathDetails = sw.ToString();
                     }
                 }
                 parameters.Add(new Parameter("@ImagePathDetails", XMLImagePathDetails));
@@ -667,7 +667,7 @@ namespace DAL
                     {
                         context.PurchaseItemTableXML.TableName = "PurchaseItemDetails";
                         context.PurchaseItemTableXML.WriteXml(sw);
-                        parameters.Add(new Parameter("@PurchaseItemTableXML", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@PurchaseItemTableXML", sw.ToString()));
                     }
                 }
                 if (context.DeleteItemDetail != null && context.DeleteItemDetail.Rows.Count > 0)
@@ -712,7 +712,7 @@ namespace DAL
                     {
                         context.SetItemTable.TableName = "SetItemDetails";
                         context.SetItemTable.WriteXml(sw);
-                        parameters.Add(new Parameter("@SetItemTable", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@SetItemTable", sw.ToString()));
                     }
                 }
                 if (context.SetItemDelete != null && context.SetItemDelete.Rows.Count > 0)
@@ -762,7 +762,7 @@ namespace DAL
                     {
                         context.ImagePathDetails.TableName = "ImagePath";
                         context.ImagePathDetails.WriteXml(sw);
-                        parameters.Add(new Parameter("@ImagePathDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@ImagePathDetails", sw.ToString()));
                     }
                 }
                 if (context.ImageDelete != null && context.ImageDelete.Rows.Count > 0)

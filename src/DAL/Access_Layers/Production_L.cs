@@ -361,7 +361,7 @@ namespace DAL
                 {
                    castingTable.TableName = "CastingInformationTable";
                     castingTable.WriteXml(sw);
-                    xmlDataString = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    xmlDataString = sw.ToString();
                 };
                 paremeters.Add(new Parameter("@CastingTable", xmlDataString));
             }
@@ -372,7 +372,7 @@ namespace DAL
                 {
                     heatCodeDetails.TableName = "HeatCodeDetails";
                     heatCodeDetails.WriteXml(sw);
-                    xmlDataString = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    xmlDataString = sw.ToString();
                 };
                 paremeters.Add(new Parameter("@HeatCodeDetails", xmlDataString));
             }

@@ -323,7 +323,7 @@ namespace DAL
                     {
                         dtTappingDetail.TableName = "TappingDetails";
                         dtTappingDetail.WriteXml(sw);
-                        XMLTapping = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XMLTapping = sw.ToString();
                     }
                     paremeters.Add(new Parameter("@TappingDetails", XMLTapping));
                 }
@@ -335,7 +335,7 @@ namespace DAL
                     {
                         Dt_chargeEntry.TableName = "ChargingTable";
                         Dt_chargeEntry.WriteXml(sw);
-                        XML = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XML = sw.ToString();
                     }
                     paremeters.Add(new Parameter("@ChargeTable", XML));
                 }
@@ -362,7 +362,7 @@ namespace DAL
                     {
                         DTLiningDetails.TableName = "LiningDetails";
                         DTLiningDetails.WriteXml(sw);
-                        XMLTapping = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XMLTapping = sw.ToString();
                     }
                     paremeters.Add(new Parameter("@LiningDetails", XMLTapping));
                 }
@@ -375,7 +375,7 @@ namespace DAL
                     {
                         dt_Image.TableName = "ImagePath";
                         dt_Image.WriteXml(sw);
-                        XMLImagePathDetails = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XMLImagePathDetails = sw.ToString();
                     }
                 }
                 paremeters.Add(new Parameter("@ImagePathDetails", XMLImagePathDetails));
@@ -431,7 +431,7 @@ namespace DAL
                     {
                         Dt_chargeEntry.TableName = "ChargingTable";
                         Dt_chargeEntry.WriteXml(sw);
-                        XML = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XML = sw.ToString();
                     }
                     paremeters.Add(new Parameter("@ChargeTable", XML));
                 }
@@ -800,7 +800,7 @@ namespace DAL
                     {
                         Dt_chargeEntry.TableName = "ChargingTable";
                         Dt_chargeEntry.WriteXml(sw);
-                        XML = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XML = sw.ToString();
                     }
                     paremeters.Add(new Parameter("@ChargeTable", XML));
                 }
@@ -844,7 +844,7 @@ namespace DAL
                     {
                         Dt_chargeEntry.TableName = "ChargingTable";
                         Dt_chargeEntry.WriteXml(sw);
-                        XML = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XML = sw.ToString();
                     }
                     paremeters.Add(new Parameter("@ChargeTable", XML));
                 }
@@ -946,7 +946,7 @@ namespace DAL
                 {
                     dtTappingDetail.TableName = "TappingDetails";
                     dtTappingDetail.WriteXml(sw);
-                    XMLTapping = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    XMLTapping = sw.ToString();
                 }
                 productionParameters.Add(new Parameter("@TappingDetails", XMLTapping));
             }
@@ -958,7 +958,7 @@ namespace DAL
                 {
                     DTLiningDetails.TableName = "LiningDetails";
                     DTLiningDetails.WriteXml(sw);
-                    XMLTapping = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    XMLTapping = sw.ToString();
                 }
                 productionParameters.Add(new Parameter("@LiningDetails", XMLTapping));
             }
@@ -969,7 +969,7 @@ namespace DAL
                 {
                     chargeEntry_Table.TableName = "ChargingTable";
                     chargeEntry_Table.WriteXml(sw);
-                    productionParameters.Add(new Parameter("@ChargeTable", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    productionParameters.Add(new Parameter("@ChargeTable", sw.ToString()));
                 }
             }
 
@@ -1000,7 +1000,7 @@ namespace DAL
                 {
                     dt_Image.TableName = "ImagePath";
                     dt_Image.WriteXml(sw);
-                    productionParameters.Add(new Parameter("@ImagePathDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    productionParameters.Add(new Parameter("@ImagePathDetails", sw.ToString()));
                 }
             }
 

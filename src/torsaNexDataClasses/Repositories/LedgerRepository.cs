@@ -74,7 +74,7 @@ namespace DAL
                 {
                     dt.TableName = "SMLedgerTDS";
                     dt.WriteXml(writer);
-                    XmlData = writer.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    XmlData = writer.ToString();
                 }
                 para.Add(new Parameter("@StatutoryLedgerTable", XmlData));
                 para.Add(new Parameter("@EntityId", entityId));
@@ -116,7 +116,7 @@ namespace DAL
                 {
                     dt.TableName = "CostCenter";
                     dt.WriteXml(writer);
-                    XmlData = writer.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    XmlData = writer.ToString();
                 }
                 para.Add(new Parameter("@XmlData", XmlData));
                 para.Add(new Parameter("@UserId", userId));

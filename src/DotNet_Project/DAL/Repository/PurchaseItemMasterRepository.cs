@@ -276,7 +276,7 @@ namespace DAL
                     using (var sw = new StringWriter())
                     {
                         dtFiles.WriteXml(sw);
-                        XML_Files = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">"); ;
+                        XML_Files = sw.ToString(); ;
                     }
                 }
 
@@ -298,7 +298,7 @@ namespace DAL
                     using (var sw = new StringWriter())
                     {
                         dtCustomerMapping.WriteXml(sw);
-                        parameters.Add(new Parameter("@CustomerPurchaseitemMappping", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@CustomerPurchaseitemMappping", sw.ToString()));
                     }
                 }
 
@@ -309,7 +309,7 @@ namespace DAL
                     using (var sw = new StringWriter())
                     {
                         dtDepartment.WriteXml(sw);
-                        parameters.Add(new Parameter("@DepartmentDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@DepartmentDetail", sw.ToString()));
                     }
                 }
 
@@ -320,7 +320,7 @@ namespace DAL
                     using (var sw = new StringWriter())
                     {
                         dtElement.WriteXml(sw);
-                        parameters.Add(new Parameter("@ElementDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@ElementDetail", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@IsUpdateElementMaster", obj.IsUpdateElementMaster));
@@ -483,7 +483,7 @@ namespace DAL
                     using (var sw = new StringWriter())
                     {
                         dtFiles.WriteXml(sw);
-                        XML_Files = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">"); ;
+                        XML_Files = sw.ToString(); ;
                     }
                 }
 
@@ -531,7 +531,7 @@ namespace DAL
                     using (var sw = new StringWriter())
                     {
                         dtDepartment.WriteXml(sw);
-                        parameters.Add(new Parameter("@DepartmentDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@DepartmentDetail", sw.ToString()));
                     }
                 }
 
@@ -542,7 +542,7 @@ namespace DAL
                     using (var sw = new StringWriter())
                     {
                         dtElement.WriteXml(sw);
-                        parameters.Add(new Parameter("@ElementDetail", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                        parameters.Add(new Parameter("@ElementDetail", sw.ToString()));
                     }
                 }
                 parameters.Add(new Parameter("@IsUpdateElementMaster", obj.IsUpdateElementMaster));

@@ -218,7 +218,7 @@ namespace DAL
                 {
                     context.DTPATTERNID.TableName = "PatternIDTable";
                     context.DTPATTERNID.WriteXml(sw);
-                    xmlPatternIdTable = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    xmlPatternIdTable = sw.ToString();
                 }
             }
             List<Parameter> parameters =
@@ -612,7 +612,7 @@ namespace DAL
                 {
                     context.DTSANDCONSUMPTION.TableName = "MoldingConsumptionTable";
                     context.DTSANDCONSUMPTION.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLModingConsumption", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLModingConsumption", sw.ToString()));
                 }
             }
             if (context.DTMOLDBOQCONSUMPTION != null && context.DTMOLDBOQCONSUMPTION.Rows.Count > 0)
@@ -621,7 +621,7 @@ namespace DAL
                 {
                     context.DTMOLDBOQCONSUMPTION.TableName = "MoldingBOQConsumptionTable";
                     context.DTMOLDBOQCONSUMPTION.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLModingBOQConsumption", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLModingBOQConsumption", sw.ToString()));
                 }
             }
 
@@ -631,7 +631,7 @@ namespace DAL
                 {
                     context.TOPBOTTOMDETAILS.TableName = "TopBottomProductionXMLTable";
                     context.TOPBOTTOMDETAILS.WriteXml(sw);
-                    parameters.Add(new Parameter("@TopBottomProductionDetailXML", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@TopBottomProductionDetailXML", sw.ToString()));
                 }
             }
             parameters.Add(new Parameter("@ProcessEntryStartFromMolding", context.PROCESSENTRYSTARTFROMMOLDING));
@@ -650,7 +650,7 @@ namespace DAL
                 {
                     context.DTMOLDHELPER.TableName = "ModingHelper";
                     context.DTMOLDHELPER.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLModingHelper", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLModingHelper", sw.ToString()));
                 }
             }
             if (!string.IsNullOrEmpty(context.MOLDCONSUMPTION))
@@ -664,7 +664,7 @@ namespace DAL
                 {
                     context.DT_IMAGE.TableName = "ImagePath";
                     context.DT_IMAGE.WriteXml(sw);
-                    parameters.Add(new Parameter("@ImagePathDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@ImagePathDetails", sw.ToString()));
                 }
             }
             if (context.DTREJECTIONSTOCK != null && context.DTREJECTIONSTOCK.Rows.Count > 0)
@@ -673,7 +673,7 @@ namespace DAL
                 {
                     context.DTREJECTIONSTOCK.TableName = "MoldingRej";
                     context.DTREJECTIONSTOCK.WriteXml(sw);
-                    parameters.Add(new Parameter("@MoldingRej", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@MoldingRej", sw.ToString()));
                 }
             }
             if (context.DTHEATCODEDETAILS != null && context.DTHEATCODEDETAILS.Rows.Count > 0)
@@ -691,7 +691,7 @@ namespace DAL
                 {
                     context.DTREASONMASTER.TableName = "PlanningReasonXMLTable";
                     context.DTREASONMASTER.WriteXml(sw);
-                    parameters.Add(new Parameter("@PlanningReasonDelayXML", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@PlanningReasonDelayXML", sw.ToString()));
                 }
             }
             if (context.DTCORECONSUMPTION != null && context.DTCORECONSUMPTION.Rows.Count > 0)
@@ -700,7 +700,7 @@ namespace DAL
                 {
                     context.DTCORECONSUMPTION.TableName = "CoreConsumptionTable";
                     context.DTCORECONSUMPTION.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLCoreConsume", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLCoreConsume", sw.ToString()));
                 }
             }
             parameters.Add(new Parameter("@PlanType", 1));
@@ -766,7 +766,7 @@ namespace DAL
                 {
                     context.MOLDINGENTRYPATTERNMAPPINGTABLE.TableName = "MoldingEntryPatternMappingTable";
                     context.MOLDINGENTRYPATTERNMAPPINGTABLE.WriteXml(sw);
-                    parameters.Add(new Parameter("@MoldingEntryPatternMappingTable", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@MoldingEntryPatternMappingTable", sw.ToString()));
                 }
             }
             if (context.DTMOLDINGENTRYDELETELIST != null)
@@ -775,7 +775,7 @@ namespace DAL
                 {
                     context.DTMOLDINGENTRYDELETELIST.TableName = "MoldingEntryDeleteList";
                     context.DTMOLDINGENTRYDELETELIST.WriteXml(sw);
-                    parameters.Add(new Parameter("@MoldingEntryPatternMappingDeleteList", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@MoldingEntryPatternMappingDeleteList", sw.ToString()));
                 }
             }
             if (context.DTSANDCONSUMPTION != null && context.DTSANDCONSUMPTION.Rows.Count > 0)
@@ -784,7 +784,7 @@ namespace DAL
                 {
                     context.DTSANDCONSUMPTION.TableName = "MoldingConsumptionTable";
                     context.DTSANDCONSUMPTION.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLModingConsumption", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLModingConsumption", sw.ToString()));
                 }
             }
             if (context.DTMOLDBOQCONSUMPTION != null && context.DTMOLDBOQCONSUMPTION.Rows.Count > 0)
@@ -793,7 +793,7 @@ namespace DAL
                 {
                     context.DTMOLDBOQCONSUMPTION.TableName = "MoldingBOQConsumptionTable";
                     context.DTMOLDBOQCONSUMPTION.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLModingBOQConsumption", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLModingBOQConsumption", sw.ToString()));
                 }
             }
 
@@ -803,7 +803,7 @@ namespace DAL
                 {
                     context.TOPBOTTOMDETAILS.TableName = "TopBottomProductionXMLTable";
                     context.TOPBOTTOMDETAILS.WriteXml(sw);
-                    parameters.Add(new Parameter("@TopBottomProductionDetailXML", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@TopBottomProductionDetailXML", sw.ToString()));
                 }
             }
             if (context.DTREASONMASTER != null && context.DTREASONMASTER.Rows.Count > 0)
@@ -812,7 +812,7 @@ namespace DAL
                 {
                     context.DTREASONMASTER.TableName = "PlanningReasonXMLTable";
                     context.DTREASONMASTER.WriteXml(sw);
-                    parameters.Add(new Parameter("@PlanningReasonDelayXML", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@PlanningReasonDelayXML", sw.ToString()));
                 }
             }
             if (context.DTCORECONSUMPTION != null && context.DTCORECONSUMPTION.Rows.Count > 0)
@@ -821,7 +821,7 @@ namespace DAL
                 {
                     context.DTCORECONSUMPTION.TableName = "CoreConsumptionTable";
                     context.DTCORECONSUMPTION.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLCoreConsume", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLCoreConsume", sw.ToString()));
                 }
             }
             parameters.Add(new Parameter("@PlanType", 1));
@@ -849,7 +849,7 @@ namespace DAL
                 {
                     context.DTMOLDHELPER.TableName = "ModingHelper";
                     context.DTMOLDHELPER.WriteXml(sw);
-                    parameters.Add(new Parameter("@XMLModingHelper", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@XMLModingHelper", sw.ToString()));
                 }
             }
             if (context.PAGETYPE != 0)
@@ -862,7 +862,7 @@ namespace DAL
                 {
                     context.DT_IMAGE.TableName = "ImagePath";
                     context.DT_IMAGE.WriteXml(sw);
-                    parameters.Add(new Parameter("@ImagePathDetails", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@ImagePathDetails", sw.ToString()));
                 }
             }
 
@@ -881,7 +881,7 @@ namespace DAL
                 {
                     context.DTREJECTIONSTOCK.TableName = "MoldingRej";
                     context.DTREJECTIONSTOCK.WriteXml(sw);
-                    parameters.Add(new Parameter("@MoldingRej", sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">")));
+                    parameters.Add(new Parameter("@MoldingRej", sw.ToString()));
                 }
             }
             Parameter returnParameter = new Parameter();

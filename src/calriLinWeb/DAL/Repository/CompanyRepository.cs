@@ -140,7 +140,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtImage.WriteXml(sw);
-                        string xmlImage = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        string xmlImage = sw.ToString();
                         parameters.Add(new Parameter("@ImagePathDetails", xmlImage));
                     }
                 }
@@ -150,7 +150,7 @@ namespace DAL
                     {
                         obj.dtFileUploadImage.TableName = "ImagePath";
                         obj.dtFileUploadImage.WriteXml(sw);
-                        string xmlImage = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        string xmlImage = sw.ToString();
                         parameters.Add(new Parameter("@ImagePathDetails", xmlImage));
                     }
                 }
@@ -292,7 +292,7 @@ namespace DAL
                     using (StringWriter sw = new StringWriter())
                     {
                         dtImage.WriteXml(sw);
-                        string xmlImage = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        string xmlImage = sw.ToString();
                         parameters.Add(new Parameter("@ImagePathDetails", xmlImage));
                     }
                 }
@@ -302,7 +302,7 @@ namespace DAL
                     {
                         obj.dtFileUploadImage.TableName = "ImagePath";
                         obj.dtFileUploadImage.WriteXml(sw);
-                        string xmlImage = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        string xmlImage = sw.ToString();
                         parameters.Add(new Parameter("@ImagePathDetails", xmlImage));
                     }
                 }

@@ -433,8 +433,7 @@ namespace DAL
                 {
                     chargeEntryTable.TableName = "ChargingTable";
                     chargeEntryTable.WriteXml(sw);
-                    xmlMessage = sw.ToString().Replace("&lt;", "<")
-                      .Replace("&gt;", ">");
+                    xmlMessage = sw.ToString();
                 }
                 parameters.Add(new Parameter("@ChargeTable", xmlMessage));
             }
@@ -448,8 +447,7 @@ namespace DAL
                 {
                     heatCodeDetails.TableName = "HeatCodeDetails";
                     heatCodeDetails.WriteXml(sw);
-                    xmlMessage = sw.ToString().Replace("&lt;", "<")
-                      .Replace("&gt;", ">");
+                    xmlMessage = sw.ToString();
                 }
                 parameters.Add(new Parameter("@HeatCodeDetails", xmlMessage));
             }if (castingTable != null && castingTable.Rows.Count > 0)
@@ -459,8 +457,7 @@ namespace DAL
                 {
                     castingTable.TableName = "CastingInformationTable";
                     castingTable.WriteXml(sw);
-                    xmlMessage = sw.ToString().Replace("&lt;", "<")
-                      .Replace("&gt;", ">");
+                    xmlMessage = sw.ToString();
                 }
                 parameters.Add(new Parameter("@CastingTable", xmlMessage));
             }

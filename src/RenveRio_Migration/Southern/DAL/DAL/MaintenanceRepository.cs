@@ -112,7 +112,7 @@ namespace DAL
                 {
                     dtImage.TableName = "ImagePath";
                     dtImage.WriteXml(sw);
-                    imagePathDetails = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    imagePathDetails = sw.ToString();
                 }
             }
             parameters.Add(new Parameter("@ImagePathDetails", imagePathDetails));
@@ -170,7 +170,7 @@ namespace DAL
                 {
                     dtImage.TableName = "ImagePath";
                     dtImage.WriteXml(sw);
-                    imagePathDetails = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    imagePathDetails = sw.ToString();
                 }
             }
             parameters.Add(new Parameter("@ImagePathDetails", imagePathDetails));

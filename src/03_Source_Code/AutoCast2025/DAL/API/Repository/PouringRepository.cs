@@ -378,7 +378,7 @@ namespace DAL
                     {
                         dtReasonMaster.TableName = "PlanningReasonXMLTable";
                         dtReasonMaster.WriteXml(stringWriter);
-                        XMLPlanningReason = stringWriter.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XMLPlanningReason = stringWriter.ToString();
                     }
 
                     parameters.Add(new Parameter("@PlanningReasonDelayXML", XMLPlanningReason));
@@ -1091,7 +1091,7 @@ namespace DAL
                 {
                     dtReasonMaster.TableName = "PlanningReasonXMLTable";
                     dtReasonMaster.WriteXml(stringWriter);
-                    string xmlPlanningReason = stringWriter.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    string xmlPlanningReason = stringWriter.ToString();
                     parameters.Add(new Parameter("@PlanningReasonDelayXML", xmlPlanningReason));
                 }
             }
