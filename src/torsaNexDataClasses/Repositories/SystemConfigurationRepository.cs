@@ -54,7 +54,8 @@ namespace DAL
             bool response = false;
             try
             {
-                SqlConnection con = new SqlConnection();
+                using (SqlConnection con = new SqlConnection())
+                {
                 con.ConnectionString = dbContext.GetConnection().ConnectionString;
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataTable dt = new DataTable();
@@ -72,6 +73,7 @@ namespace DAL
                 con.Close();
 
                 response = true;
+                }
             }
             catch
             {

@@ -1400,7 +1400,8 @@ namespace DAL
         {
             try
             {
-                SqlConnection con = new SqlConnection();
+                using (SqlConnection con = new SqlConnection())
+                {
                 con.ConnectionString = dbContext.GetConnection().ConnectionString;
                 SqlCommand cmd = new SqlCommand();
                 con.Open();
@@ -1413,6 +1414,7 @@ namespace DAL
                 cmd.Parameters.Clear();
                 con.Close();
                 return true;
+                }
             }
             catch (Exception)
             {

@@ -184,7 +184,8 @@ namespace DAL
             bool response = false;
             try
             {
-                SqlConnection con = new SqlConnection();
+                using (SqlConnection con = new SqlConnection())
+                {
                 con.ConnectionString = dbContext.GetConnection().ConnectionString;
 
                 DataTable dt = new DataTable();
@@ -405,6 +406,7 @@ namespace DAL
                 cmd.Parameters.Clear();
                 con.Close();
                 response = true;
+                }
             }
             catch
             {
