@@ -83,7 +83,8 @@ namespace DAL
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 2));
             parameters.Add(new Parameter("@Id", userLoginHistoryId));
-            return await dbContext.UpdateAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
+            return await dbContext.GetResultFromReturnParameterAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
         }
         public int UserExistOrNot(long userLoginHistoryId)
         {
@@ -98,7 +99,8 @@ namespace DAL
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 9));
             parameters.Add(new Parameter("@Id", userLoginHistoryId));
-            return await dbContext.CountAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
+            return await dbContext.GetResultFromReturnParameterAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
         }
         public int InsertUserLoginHistory(long userId, long entityId, string macAddress, string machineName)
         {
@@ -121,7 +123,8 @@ namespace DAL
             parameters.Add(new Parameter("@IpAddress", macAddress));
             parameters.Add(new Parameter("@MachineName", machineName));
             parameters.Add(new Parameter("@LoginFrom", 1));
-            return await dbContext.CountAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
+            return await dbContext.GetResultFromReturnParameterAsync("SP_UserLoginHistory", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
         }
         public int GetLastIdFromLoginHistory()
         {
@@ -170,7 +173,8 @@ namespace DAL
             parameters.Add(new Parameter("@P_EmailId", emailId));
             parameters.Add(new Parameter("@P_MobileNo", mobileNo));
             parameters.Add(new Parameter("@P_ProfilePic", profilePic));
-            return await dbContext.UpdateAsync("Sp_UserMaster", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
+            parameters.Add(new Parameter() { ParameterName = "@RETURN_VALUE", Direction = ParameterDirection.ReturnValue });
+            return await dbContext.GetResultFromReturnParameterAsync("Sp_UserMaster", parameters, CommandType.StoredProcedure).ConfigureAwait(false);
         }
         public DataTable GetUserProfileDetail(int userId)
         {
