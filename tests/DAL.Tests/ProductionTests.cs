@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Linq;
 using Xunit;
 
 namespace DAL.Tests
@@ -28,6 +30,16 @@ namespace DAL.Tests
             Assert.Equal("Production", LastCommand.CommandText);
             Assert.Equal(new[] { "Parameter=69" }, Inputs(LastCommand));
             Assert.Equal(69, table.Rows[0]["Parameter"]);
+        }
+
+        [Fact]
+        public void ScheduleBalanceFiltersBySandTypeAndPriorityApart()
+        {
+            Factory.GetDataProvider<ProductionDataProvider>().GetPendingProduction_ScheduleBal(false, false, Guid.Empty, Guid.Empty, 0, null, null, null, Guid.Empty,
+                Guid.Empty, Guid.Empty, Guid.Empty, 1, 2, -1, false, true, false, 5, "1", null, DateTime.Today);
+
+            Assert.Equal("ScheduleBalance", LastCommand.CommandText);
+            Assert.Equal(new[] { "Priority=1", "SandTypeId=2" }, Inputs(LastCommand).Where(i => i.StartsWith("Priority") || i.StartsWith("SandType")));
         }
     }
 }
