@@ -134,6 +134,7 @@ namespace DAL
                 return dtnew;
             else
             {
+                parameters.Clear();
                 parameters.Add(new Parameter("@Parameter", 5));
                 parameters.Add(new Parameter("@AutoProcess", false));
                 return dbContext.GetTabularResult<DataTable>(CommandType.StoredProcedure, "InHouseProcess_stockTransfer", parameters);
@@ -154,6 +155,7 @@ namespace DAL
                 return tempdata;
             else
             {
+                paremeters.Clear();
                 paremeters.Add(new Parameter("@Parameter", 5));
                 paremeters.Add(new Parameter("@AutoProcess", false));
                 return await dbContext.GetAllAsync<T>("InHouseProcess_stockTransfer", paremeters, CommandType.StoredProcedure).ConfigureAwait(false);
@@ -372,7 +374,7 @@ namespace DAL
                 {
                     dt.TableName = "DMEntryDetails";
                     dt.WriteXml(sw);
-                    detailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    detailsXml = sw.ToString();
                 }
                 paremeters.Add(new Parameter("@DMEntryTable", detailsXml));
             }
@@ -386,7 +388,7 @@ namespace DAL
                 {
                     dt.TableName = "ImagePath";
                     dt.WriteXml(sw);
-                    imagepathDetailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    imagepathDetailsXml = sw.ToString();
                 }
                 
             }
@@ -632,7 +634,7 @@ namespace DAL
                 {
                     dt.TableName = "DMEntryDetails";
                     dt.WriteXml(sw);
-                    detailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    detailsXml = sw.ToString();
                 }
                 paremeters.Add(new Parameter("@DMEntryTable", detailsXml));
             }
@@ -646,7 +648,7 @@ namespace DAL
                 {
                     dt.TableName = "ImagePath";
                     dt.WriteXml(sw);
-                    imagepathDetailsXml = sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    imagepathDetailsXml = sw.ToString();
                 }
 
             }

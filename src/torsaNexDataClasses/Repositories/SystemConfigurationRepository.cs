@@ -54,7 +54,8 @@ namespace DAL
             bool response = false;
             try
             {
-                SqlConnection con = new SqlConnection();
+                using (SqlConnection con = new SqlConnection())
+                {
                 con.ConnectionString = dbContext.GetConnection().ConnectionString;
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataTable dt = new DataTable();
@@ -72,6 +73,7 @@ namespace DAL
                 con.Close();
 
                 response = true;
+                }
             }
             catch
             {
@@ -87,7 +89,8 @@ namespace DAL
             {
                 int parameter = 1;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string letterHeadPath = GetLetterHeadImagePath();
@@ -115,7 +118,8 @@ namespace DAL
             {
                 int parameter = 5;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string filePath = GetClientCompanyLogoImagePath();
@@ -143,7 +147,8 @@ namespace DAL
             {
                 int parameter = 3;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string filePath = GetTCPreparedBySignImagePath();
@@ -171,7 +176,8 @@ namespace DAL
             {
                 int parameter = 4;
                 //store it in db
-                await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName);
+                if (!await UploadImageAsync(parameter, entityId, imageBytes, imageType, fileName))
+                    return false;
 
                 //store it in local directory
                 string filePath = GetTCAuthorizedSignImagePath();

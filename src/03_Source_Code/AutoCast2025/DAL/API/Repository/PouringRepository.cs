@@ -250,7 +250,8 @@ namespace DAL
             if (ProductionQtyList.Count > 0)
                 CastingID = (string)ProductionQtyList[0];
 
-            BatchId = (long)ProductionQtyList[1];
+            if (ProductionQtyList.Count > 1)
+                BatchId = (long)ProductionQtyList[1];
 
             List<Parameter> parameters = new List<Parameter>();
             parameters.Add(new Parameter("@Parameter", 1));
@@ -377,7 +378,7 @@ namespace DAL
                     {
                         dtReasonMaster.TableName = "PlanningReasonXMLTable";
                         dtReasonMaster.WriteXml(stringWriter);
-                        XMLPlanningReason = stringWriter.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                        XMLPlanningReason = stringWriter.ToString();
                     }
 
                     parameters.Add(new Parameter("@PlanningReasonDelayXML", XMLPlanningReason));
@@ -1090,7 +1091,7 @@ namespace DAL
                 {
                     dtReasonMaster.TableName = "PlanningReasonXMLTable";
                     dtReasonMaster.WriteXml(stringWriter);
-                    string xmlPlanningReason = stringWriter.ToString().Replace("&lt;", "<").Replace("&gt;", ">");
+                    string xmlPlanningReason = stringWriter.ToString();
                     parameters.Add(new Parameter("@PlanningReasonDelayXML", xmlPlanningReason));
                 }
             }
