@@ -16,6 +16,9 @@ namespace DAL
             public DynamicParameters Parameters { get; set; }
         }
 
+        // A value that is null: compared with = or <> it becomes IS NULL or IS NOT NULL; elsewhere it is the NULL literal.
+        private const string Null = "NULL";
+
         public WhereClause GetClause<TEntity>(Expression<Func<TEntity, bool>> predicate)
         {
             var parameters = new DynamicParameters();
@@ -37,17 +40,17 @@ namespace DAL
                     return "(" + Build(binary.Left, entity, parameters) + " OR " + Build(binary.Right, entity, parameters) + ")";
             }
 
+            var left = Operand(binary.Left, entity, parameters);
+            var right = Operand(binary.Right, entity, parameters);
             if (binary.NodeType == ExpressionType.Equal || binary.NodeType == ExpressionType.NotEqual)
             {
                 var nullTest = binary.NodeType == ExpressionType.Equal ? " IS NULL" : " IS NOT NULL";
-                if (IsNullValue(binary.Right, entity))
-                    return Operand(binary.Left, entity, parameters) + nullTest;
-                if (IsNullValue(binary.Left, entity))
-                    return Operand(binary.Right, entity, parameters) + nullTest;
+                if (ReferenceEquals(right, Null))
+                    return left + nullTest;
+                if (ReferenceEquals(left, Null))
+                    return right + nullTest;
             }
 
-            var left = Operand(binary.Left, entity, parameters);
-            var right = Operand(binary.Right, entity, parameters);
             return left + " " + GetOperator(binary.NodeType) + " " + right;
         }
 
@@ -60,21 +63,13 @@ namespace DAL
             if (member != null && member.Expression == entity)
                 return member.Member.Name;
 
+            var value = Expression.Lambda(expression).Compile().DynamicInvoke();
+            if (value == null)
+                return Null;
+
             var name = "@p" + parameters.ParameterNames.Count();
-            parameters.Add(name, Expression.Lambda(expression).Compile().DynamicInvoke());
+            parameters.Add(name, value);
             return name;
-        }
-
-        private static bool IsNullValue(Expression expression, ParameterExpression entity)
-        {
-            while (expression.NodeType == ExpressionType.Convert)
-                expression = ((UnaryExpression)expression).Operand;
-
-            var member = expression as MemberExpression;
-            if (member != null && member.Expression == entity)
-                return false;
-
-            return Expression.Lambda(expression).Compile().DynamicInvoke() == null;
         }
 
         private string GetOperator(ExpressionType nodeType)
